@@ -1,0 +1,9 @@
+namespace POSFeed
+{
+    /// <summary>
+    /// Empty type with no members; nothing in these files uses it.
+    /// </summary>
+    public class FeedView
+    {
+    }
+}
