@@ -16,9 +16,8 @@ namespace POSFeed
         public List<FeedModel> ListFeed(CDBUtil dbUtil, MySqlConnection conn, int contentId) {
             List<FeedModel> listFeed = new List<FeedModel>();
             string sqlStr = "SELECT * FROM feedcontent WHERE ContentID=" + contentId;
-            // The reader is closed only after the loop. If a read throws, this method does not
-            // close it.
-            MySqlDataReader myReader = dbUtil.sqlRetrive(sqlStr, conn);
+            // The reader is closed after the loop, and disposed if a read throws.
+            using MySqlDataReader myReader = dbUtil.sqlRetrive(sqlStr, conn);
             while (myReader.Read())
             {
                 FeedModel model = new FeedModel();
@@ -28,11 +27,11 @@ namespace POSFeed
                 // cannot return null. A null column leaves the model default: 0, null or
                 // DateTime.MinValue.
                 if (myReader["ContentID"] != System.DBNull.Value)
-                    model.ContentId = myReader.GetInt16("ContentID");
+                    model.ContentId = myReader.GetInt32("ContentID");
                 if (myReader["SectionID"] != System.DBNull.Value)
-                    model.SectionId = myReader.GetInt16("SectionID");
+                    model.SectionId = myReader.GetInt32("SectionID");
                 if (myReader["CatgoryID"] != System.DBNull.Value)
-                    model.CatgoryId = myReader.GetInt16("CatgoryID");
+                    model.CatgoryId = myReader.GetInt32("CatgoryID");
                 if (myReader["Title"] != System.DBNull.Value)
                     model.Title = myReader.GetString("Title");
                 if (myReader["Description"] != System.DBNull.Value)
@@ -48,9 +47,9 @@ namespace POSFeed
                 if (myReader["FinishPublished"] != System.DBNull.Value)
                     model.FinishPublishDate = myReader.GetDateTime("FinishPublished");
                 if (myReader["InsertStaffID"] != System.DBNull.Value)
-                    model.InsertStaff = myReader.GetInt16("InsertStaffID");
+                    model.InsertStaff = myReader.GetInt32("InsertStaffID");
                 if (myReader["UpdateStaffID"] != System.DBNull.Value)
-                    model.UpdateStaff = myReader.GetInt16("UpdateStaffID");
+                    model.UpdateStaff = myReader.GetInt32("UpdateStaffID");
                 listFeed.Add(model);
             }
             myReader.Close();
@@ -63,7 +62,7 @@ namespace POSFeed
         /// </summary>
         public FeedModel GetFeedDetail(CDBUtil dbUtil, MySqlConnection conn, int contentId) {
             string sqlStr = "SELECT * FROM feedcontent WHERE ContentID=" + contentId;
-            MySqlDataReader myReader = dbUtil.sqlRetrive(sqlStr, conn);
+            using MySqlDataReader myReader = dbUtil.sqlRetrive(sqlStr, conn);
             FeedModel model = new FeedModel();
             // If several rows match, later rows overwrite earlier values. A column that is null in
             // a later row keeps the value from the earlier row.
@@ -77,7 +76,7 @@ namespace POSFeed
                 if (myReader["Description"] != System.DBNull.Value)
                     model.Description = myReader.GetString("Description");
                 if (myReader["InsertStaffID"] != System.DBNull.Value)
-                    model.InsertStaff = myReader.GetInt16("InsertStaffID");
+                    model.InsertStaff = myReader.GetInt32("InsertStaffID");
                 if (myReader["Created"] != System.DBNull.Value)
                     model.CreateDate = myReader.GetDateTime("Created");
             }

@@ -1,8 +1,8 @@
 -- The feed items that FeedControl reads. Several rows may share a ContentID.
 CREATE TABLE IF NOT EXISTS feedcontent (
-    ContentID SMALLINT NULL,
-    SectionID SMALLINT NULL,
-    CatgoryID SMALLINT NULL,
+    ContentID INT NULL,
+    SectionID INT NULL,
+    CatgoryID INT NULL,
     Title VARCHAR(255) NULL,
     Description VARCHAR(1000) NULL,
     Detail TEXT NULL,
@@ -10,6 +10,6 @@ CREATE TABLE IF NOT EXISTS feedcontent (
     Modified DATETIME NULL,
     StartPublished DATETIME NULL,
     FinishPublished DATETIME NULL,
-    InsertStaffID SMALLINT NULL,
-    UpdateStaffID SMALLINT NULL
+    InsertStaffID INT NULL,
+    UpdateStaffID INT NULL
 );

@@ -49,6 +49,7 @@ namespace POSFeed.Tests
             Insert(901, 2, 3, "Sale", "Summary", "Body", Day1, Day2, Day1, Day2, 7, 8);
             Insert(901);
             Insert(902, null, null, "Other");
+            Insert(40000, null, null, "Wide id");
 
             List<FeedModel> feeds = _control.ListFeed(_dbUtil, _conn, 901);
 
@@ -62,6 +63,7 @@ namespace POSFeed.Tests
             Assert.Equal(new object[] { 901, 0, 0, null, null, DateTime.MinValue, DateTime.MinValue, 0, 0 },
                 new object[] { blank.ContentId, blank.SectionId, blank.CatgoryId, blank.Description, blank.Detail,
                     blank.CreateDate, blank.FinishPublishDate, blank.InsertStaff, blank.UpdateStaff });
+            Assert.Equal(40000, _control.ListFeed(_dbUtil, _conn, 40000).Single().ContentId);
         }
 
         [Fact]
