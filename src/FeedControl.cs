@@ -21,8 +21,6 @@ namespace POSFeed
             while (myReader.Read())
             {
                 FeedModel model = new FeedModel();
-                // A new builder for each row, so rows never share or append to the same Detail.
-                StringBuilder detailSb = new StringBuilder();
                 // Each column is checked for DBNull before it is read, because the typed getters
                 // cannot return null. A null column leaves the model default: 0, null or
                 // DateTime.MinValue.
@@ -37,7 +35,7 @@ namespace POSFeed
                 if (myReader["Description"] != System.DBNull.Value)
                     model.Description = myReader.GetString("Description");
                 if (myReader["Detail"] != System.DBNull.Value)
-                    model.Detail = detailSb.Append(myReader.GetString("Detail"));
+                    model.Detail = new StringBuilder(myReader.GetString("Detail"));
                 if (myReader["Created"] != System.DBNull.Value)
                     model.CreateDate = myReader.GetDateTime("Created");
                 if (myReader["Modified"] != System.DBNull.Value)
@@ -68,9 +66,8 @@ namespace POSFeed
             // a later row keeps the value from the earlier row.
             while (myReader.Read())
             {
-                StringBuilder detailSb = new StringBuilder();
                 if (myReader["Detail"] != System.DBNull.Value)
-                    model.Detail = detailSb.Append(myReader.GetString("Detail"));
+                    model.Detail = new StringBuilder(myReader.GetString("Detail"));
                 if (myReader["Title"] != System.DBNull.Value)
                     model.Title = myReader.GetString("Title");
                 if (myReader["Description"] != System.DBNull.Value)
